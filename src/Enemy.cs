@@ -13,7 +13,7 @@ public class Enemy : MonoBehaviour
     public static bool enemydead;
     public static bool isattack;
     /// <summary>
-    /// alreadydead is never cleared in the shown code, so the count reward is paid once per run.
+    /// alreadydead keeps the count reward to once a stage; ugui.OnClicknext clears it.
     /// </summary>
     public static bool alreadydead;
     public GameObject theEnemy;

@@ -7,8 +7,8 @@ public class Enemy1 : MonoBehaviour
 {
     public Animator animator;
     /// <summary>
-    /// The flags are static and shared across instances. ugui.OnClicknext clears enemy1dead, but
-    /// alreadydead1 is never cleared.
+    /// The flags are static and shared across instances. ugui.OnClicknext clears enemy1dead and
+    /// alreadydead1.
     /// </summary>
     public static bool enemy1dead;
     public static bool isattack;

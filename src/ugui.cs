@@ -52,6 +52,9 @@ public class ugui : MonoBehaviour
         Enemy1.enemy1dead = false;
         Enemy2.enemy2dead = false;
         Enemy.enemydead = false;
+        Enemy.alreadydead = false;
+        Enemy1.alreadydead1 = false;
+        Enemy2.alreadydead2 = false;
         Player.Playercount = 2;
         // Toggling clear depends on its current value, so two calls undo each other.
         StartCoroutine(clear());

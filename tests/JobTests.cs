@@ -149,13 +149,16 @@ public class JobTests
     }
 
     [Fact]
-    public void NextLoadsTheNextStage()
+    public void NextLoadsTheNextStageThatCanBeWonToo()
     {
         Play(win);
         Play("click next");
         Assert.Equal("stage0_2", Engine.scene);
         Assert.Equal(2, Player.Playercount);
         Assert.True(Shows("theEnemy") && Shows("theEnemy1") && Shows("theEnemy2"));
+        Play(win);
+        Assert.Equal(11, Player.Playercount);
+        Assert.True(Shows("clearscreen"));
     }
 
     [Fact]
