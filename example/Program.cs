@@ -59,10 +59,21 @@ public static class Program
             }
             try
             {
-                if (w[1] == "restart") screen.OnClickrestart();
-                if (w[1] == "next") screen.OnClicknext();
-                if (w[1] == "mainmenu") screen.OnClickMainmenu();
-                if (w[1] == "quit") screen.OnClickQuit();
+                switch (w[1])
+                {
+                    case "restart":
+                        screen.OnClickrestart();
+                        break;
+                    case "next":
+                        screen.OnClicknext();
+                        break;
+                    case "mainmenu":
+                        screen.OnClickMainmenu();
+                        break;
+                    default:
+                        screen.OnClickQuit();
+                        break;
+                }
             }
             catch (Exception e)
             {
