@@ -15,6 +15,7 @@ public class Player : MonoBehaviour
 
     public GameObject obj;
     public GameObject objc;
+    private bool spearhit;
 
     void Update()
     {
@@ -22,10 +23,14 @@ public class Player : MonoBehaviour
         countText.text = Playercount.ToString();
 
         // The early return skips the death and clear checks while an attack is running. The sound
-        // plays on every frame of the attack.
+        // plays once, on the attack's first frame.
         if (Battle.isattack)
         {
-            Spearhit();
+            if (!spearhit)
+            {
+                Spearhit();
+            }
+            spearhit = true;
             return;
         }
         else if (Battle.isdead)
@@ -35,6 +40,7 @@ public class Player : MonoBehaviour
             // the next frame.
             Battle.isdead = !Battle.isdead;
         }
+        spearhit = false;
 
         // Equality is required, so overshooting totalCount never shows the clear screen.
         if (Playercount == manager.totalCount && clear)

@@ -105,6 +105,8 @@ public class JobTests
         }
         Assert.False(animator.bools["isattack"]);
         Assert.True(dead);
+        // The spear sound played once in the whole attack, and not again on its later frames.
+        Assert.Equal(0, GameObject.Find("thePlayer").GetComponent<AudioSource>().plays);
     }
 
     [Fact]
