@@ -25,8 +25,9 @@ public class Playerteam : MonoBehaviour
         if (weaponget == true)
         {
             Player.Playercount += weapon;
-            // Destruction is delayed 0.5 seconds, so the trigger could fire again and add the
-            // weapon twice.
+            // Destruction is delayed 0.5 seconds, so the weapon is spent at once: a second trigger
+            // adds nothing.
+            weapon = 0;
             Destroy(theweapon.gameObject, 0.5f);
             weaponget = !weaponget;
             // Toggling rather than setting false assumes isBattle was true from the trigger.
