@@ -24,8 +24,6 @@ public class Enemy : MonoBehaviour
 
     private void Start()
     {
-        GameObject gameObject = GameObject.Find("thePlayer");
-        Player player = gameObject.GetComponent<Player>();
         theEnemy = GameObject.Find("theEnemy");
         m_goHpBar = GameObject.Find("Canvas/Enemycount");
 

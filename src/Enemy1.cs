@@ -20,8 +20,6 @@ public class Enemy1 : MonoBehaviour
 
     private void Start()
     {
-        GameObject gameObject = GameObject.Find("thePlayer");
-        Player player = gameObject.GetComponent<Player>();
         theEnemy1 = GameObject.Find("theEnemy1");
         m_goHpBar = GameObject.Find("Canvas/Enemy1count");
         end = false;

@@ -20,8 +20,6 @@ public class Enemy2 : MonoBehaviour
 
     private void Start()
     {
-        GameObject gameObject = GameObject.Find("thePlayer");
-        Player player = gameObject.GetComponent<Player>();
         theEnemy2 = GameObject.Find("theEnemy2");
         m_goHpBar = GameObject.Find("Canvas/Enemy2count");
 
