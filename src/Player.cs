@@ -75,13 +75,11 @@ public class Player : MonoBehaviour
 
     void OnMouseUp()
     {
+        if (Battle.isBattle == false)
         {
-            if (Battle.isBattle == false)
-            {
-                // Releasing the drag outside a battle snaps the hero back to the start point used
-                // by ugui's restart.
-                transform.position = new Vector3(-10.5f, -21.1f, 0.0f);
-            }
+            // Releasing the drag outside a battle snaps the hero back to the start point used
+            // by ugui's restart.
+            transform.position = new Vector3(-10.5f, -21.1f, 0.0f);
         }
     }
     void Spearhit()
