@@ -3,12 +3,12 @@ using UnityEngine;
 using Xunit;
 
 // Each test plays stage0_1 from the example, with the commands that a user types.
-public class JobTests
+public class GameTests
 {
     const string weapon = "drag 780 672", enemy = "drag 300 960";
     static readonly string[] win = { weapon, "wait 1", "release", enemy, "wait 2", "release", "drag 540 1248", "wait 2", "release", "drag 780 1536", "wait 2", "release" };
 
-    public JobTests()
+    public GameTests()
     {
         // The game's static fields outlive scene loads: with the last test's scene gone, they go
         // back to their first values.
